@@ -48,6 +48,7 @@ public class GameManager : MonoBehaviour {
     void Start() {
 
         steer = false;
+        adBool = true;
 
         //banner destroy
         admob.Admob.Instance().removeNativeBanner("LevelSelection");

@@ -35,6 +35,7 @@ public class LevelSelection : MonoBehaviour {
     void Start() {
         // Undoes the freeze left by the panel of the previous level.
         Time.timeScale = 1;
+        adBool = true;
         //admob banner
         admob.Admob.Instance().initAdmob("ADMOB_BANNER_ID", "ADMOB_INTERSTITIAL_ID");
 
@@ -124,7 +125,6 @@ public class LevelSelection : MonoBehaviour {
     public void Levels(string name) {
 
         loadingPanel.SetActive(true);
-        // adBool is never set to true here, so this interstitial branch does not run.
         if (adBool) {
             if (PlayerPrefs.GetInt("ADSUNLOCK") != 1) {
                 if (admob.Admob.Instance().isInterstitialReady())
