@@ -21,7 +21,7 @@ namespace admob
 
     public class Admob
     {
-        static readonly Admob instance = new Admob();
+        static Admob instance = new Admob();
         /// <summary>The names of the banners and of the native banners on screen.</summary>
         public readonly SortedSet<string> banners = new SortedSet<string>();
         public readonly SortedSet<string> nativeBanners = new SortedSet<string>();

@@ -156,7 +156,7 @@ namespace UnityEngine
     /// <summary>Kept in memory for the run; a missing key reads 0.</summary>
     public static class PlayerPrefs
     {
-        public static readonly SortedDictionary<string, int> saved = new SortedDictionary<string, int>();
+        public static SortedDictionary<string, int> saved = new SortedDictionary<string, int>();
         public static int GetInt(string key) { int value; return saved.TryGetValue(key, out value) ? value : 0; }
         public static void SetInt(string key, int value) { saved[key] = value; }
     }
@@ -197,9 +197,9 @@ namespace UnityEngine
     /// <summary>Signed out until the host signs in; reports succeed and are kept only when signed in.</summary>
     public static class Social
     {
-        public static readonly LocalUser localUser = new LocalUser();
+        public static LocalUser localUser = new LocalUser();
         /// <summary>The last value reported to each achievement or leaderboard id.</summary>
-        public static readonly Dictionary<string, double> reported = new Dictionary<string, double>();
+        public static Dictionary<string, double> reported = new Dictionary<string, double>();
 
         public static void ReportProgress(string achievementID, double progress, Action<bool> callback)
         {
@@ -304,12 +304,12 @@ namespace UnityEngine
         public static string[] scenes = new string[0];
         /// <summary>Builds the objects of the named scene.</summary>
         public static Action<string> build;
-        public static readonly List<GameObject> objects = new List<GameObject>();
+        public static List<GameObject> objects = new List<GameObject>();
         internal static int loaded;
         internal static int pending = -1;
         static int frame;
         static double time;
-        static readonly List<Timer> timers = new List<Timer>();
+        static List<Timer> timers = new List<Timer>();
 
         public static void Load(int index)
         {
@@ -327,22 +327,33 @@ namespace UnityEngine
             frame++;
             Time.deltaTime = step * Time.timeScale;
             time += Time.deltaTime;
-            List<MonoBehaviour> live = objects.Where(o => o.activeSelf).SelectMany(o => o.GetComponents<MonoBehaviour>()).ToList();
-            foreach (MonoBehaviour script in live.Where(s => !s.started)) {
-                script.started = true;
-                script.Send("Start");
-            }
+            List<MonoBehaviour> live = Started();
             foreach (MonoBehaviour script in live.Where(s => s.gameObject.activeSelf)) script.Send("Update");
             foreach (Timer timer in timers.Where(t => !t.endOfFrame && t.frame < frame && time >= t.due).ToList()) Fire(timer);
             foreach (Timer timer in timers.Where(t => t.endOfFrame).ToList()) Fire(timer);
             Settle();
         }
 
-        /// <summary>Runs a tap or another event from outside, then any scene load that it asked for.</summary>
+        /// <summary>
+        /// Runs a tap or another event from outside, within a frame as Unity takes input: after the
+        /// Start of the scripts that have not started, and before any scene load that it asks for.
+        /// </summary>
         public static void Run(Action action)
         {
+            Started();
             action();
             Settle();
+        }
+
+        /// <summary>Starts the scripts of the active objects that have not started, and returns them all.</summary>
+        static List<MonoBehaviour> Started()
+        {
+            List<MonoBehaviour> live = objects.Where(o => o.activeSelf).SelectMany(o => o.GetComponents<MonoBehaviour>()).ToList();
+            foreach (MonoBehaviour script in live.Where(s => !s.started)) {
+                script.started = true;
+                script.Send("Start");
+            }
+            return live;
         }
 
         /// <summary>Both objects get OnCollisionEnter, or OnTriggerEnter, with the other's collider.</summary>
