@@ -5,16 +5,11 @@ using System.Collections.Generic;
 
 namespace admob
 {
+    /// <summary>Nothing is drawn, so the size is not kept.</summary>
     public class AdSize
     {
         public static readonly AdSize Banner = new AdSize(320, 50);
-        public readonly int width, height;
-
-        public AdSize(int width, int height)
-        {
-            this.width = width;
-            this.height = height;
-        }
+        public AdSize(int width, int height) { }
     }
 
     public enum AdPosition { TOP_LEFT, TOP_CENTER, TOP_RIGHT, BOTTOM_RIGHT }

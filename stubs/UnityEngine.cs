@@ -16,7 +16,6 @@ namespace UnityEngine
     public class Component
     {
         public GameObject gameObject { get; internal set; }
-        public Transform transform { get { return gameObject.transform; } }
         public string tag { get { return gameObject.tag; } }
         public T GetComponent<T>() { return gameObject.GetComponent<T>(); }
     }
@@ -232,10 +231,10 @@ namespace UnityEngine
 
     public class WaitForEndOfFrame { }
 
+    /// <summary>Nothing is rendered, so no region of the screen is read and the rectangle is not kept.</summary>
     public struct Rect
     {
-        public float x, y, width, height;
-        public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
+        public Rect(float x, float y, float width, float height) { }
     }
 
     public enum TextureFormat { RGB24 }
@@ -360,8 +359,9 @@ namespace UnityEngine
         public static void Touch(GameObject a, GameObject b, bool trigger)
         {
             Run(() => {
-                foreach (MonoBehaviour script in a.GetComponents<MonoBehaviour>()) script.Send(trigger ? "OnTriggerEnter" : "OnCollisionEnter", Contact(b, trigger));
-                foreach (MonoBehaviour script in b.GetComponents<MonoBehaviour>()) script.Send(trigger ? "OnTriggerEnter" : "OnCollisionEnter", Contact(a, trigger));
+                foreach (GameObject[] pair in new[] { new[] { a, b }, new[] { b, a } }) {
+                    foreach (MonoBehaviour script in pair[0].GetComponents<MonoBehaviour>()) script.Send(trigger ? "OnTriggerEnter" : "OnCollisionEnter", Contact(pair[1], trigger));
+                }
             });
         }
 
