@@ -167,7 +167,7 @@ public class LevelSelection : MonoBehaviour {
     }
 
     /// <summary>
-    /// Removes load1 as well, in case Back is pressed during the loading wait.
+    /// Removes the loading ads as well, in case Back is pressed during the loading wait.
     /// </summary>
     public void Back() {
         //admob banner destroy
@@ -175,6 +175,8 @@ public class LevelSelection : MonoBehaviour {
         admob.Admob.Instance().removeNativeBanner("lvlselect2");
 
         admob.Admob.Instance().removeBanner("load1");
+        admob.Admob.Instance().removeNativeBanner("lvlselect1");
+        admob.Admob.Instance().removeNativeBanner("lvlselect3");
 
         Application.LoadLevel("Mainmenu");
     }

@@ -254,7 +254,9 @@ public class Mainmenu : MonoBehaviour
 		WWW www = new WWW("File://"+Application.persistentDataPath+"/Screenshot.png");
 		Texture2D image = www.texture;
 		byte[] dataToSave =screenTexture.EncodeToPNG (); 
-		string destination =Path.Combine (Application.persistentDataPath,System.DateTime.Now.ToString("image")+".png"); 
+		Destroy (screenTexture);
+		Destroy (image);
+		string destination =Path.Combine (Application.persistentDataPath,System.DateTime.Now.ToString("yyyyMMddHHmmss")+".png"); 
 		File.WriteAllBytes (destination, dataToSave); 
 		// In the editor the PNG is written, but no share intent is sent.
 		if(!Application.isEditor) 
@@ -281,7 +283,7 @@ public class Mainmenu : MonoBehaviour
 			intentObject.Call<AndroidJavaObject>("putExtra",intentClass.GetStatic<string>("EXTRA_SUBJECT"),"Can you do that?"); 
 
 			//setting the image type 
-			intentObject.Call<AndroidJavaObject>("setType","image/jpeg"); 
+			intentObject.Call<AndroidJavaObject>("setType","image/png"); 
 
 			//creating class instance of unity player 
 			AndroidJavaClass unity = new AndroidJavaClass("com.unity3d.player.UnityPlayer"); 

@@ -39,7 +39,7 @@ public GameObject leftarr;
 	}
 	void deactivearrow()
 	{
-		if (aroowshowed) {
+		if (aroowshowed && !IsInvoking ("deactive")) {
 			// deactive clears arrowno after 5 s, so showarrow stops re-enabling the arrow it hid.
 			Invoke ("deactive", 5);
 		}

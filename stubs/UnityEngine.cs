@@ -13,7 +13,13 @@ using StbImageWriteSharp;
 
 namespace UnityEngine
 {
-    public class Component
+    public class Object
+    {
+        /// <summary>Nothing here holds engine memory, so there is nothing to release.</summary>
+        public static void Destroy(Object obj) { }
+    }
+
+    public class Component : Object
     {
         public GameObject gameObject { get; internal set; }
         public string tag { get { return gameObject.tag; } }
@@ -28,6 +34,7 @@ namespace UnityEngine
     public class MonoBehaviour : Behaviour
     {
         internal bool started;
+        readonly List<string> invoking = new List<string>();
 
         /// <summary>Calls this script's method of that name, private or public, if it has one.</summary>
         internal void Send(string method, params object[] args)
@@ -43,8 +50,14 @@ namespace UnityEngine
 
         public void Invoke(string methodName, float time)
         {
-            Engine.Schedule(new WaitForSeconds(time), () => Send(methodName));
+            invoking.Add(methodName);
+            Engine.Schedule(new WaitForSeconds(time), () => {
+                invoking.Remove(methodName);
+                Send(methodName);
+            });
         }
+
+        public bool IsInvoking(string methodName) { return invoking.Contains(methodName); }
     }
 
     public class GameObject
@@ -239,7 +252,7 @@ namespace UnityEngine
 
     public enum TextureFormat { RGB24 }
 
-    public class Texture2D
+    public class Texture2D : Object
     {
         readonly int width, height;
         readonly byte[] pixels;

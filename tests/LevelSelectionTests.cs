@@ -44,6 +44,11 @@ public class LevelSelectionTests : Game
         Assert.Equal("Mainmenu", Application.loadedLevelName);
         Assert.Empty(Ads.banners);
         Assert.Empty(Ads.nativeBanners);
+
+        Do("tap Mainmenu.play", "tap LevelSelection.Levels level1", "wait 1", "tap LevelSelection.Back");
+        Assert.Equal("Mainmenu", Application.loadedLevelName);
+        Assert.Empty(Ads.banners);
+        Assert.Empty(Ads.nativeBanners);
     }
 
     [Fact]

@@ -239,6 +239,9 @@ public class LevelTests : Game
         Do("wait 0.2");
         Assert.False(Active("rightarr"));
         Assert.Equal(0, direction.arrowno);
+
+        Do("enter arrow", "wait 1");
+        Assert.True(Active("rightarr"));
     }
 
     [Fact]
