@@ -146,8 +146,7 @@ public class GameManager : MonoBehaviour {
         }
 
         // Minutes come first in the output. The seconds are rounded, so 59.6 shows as 60.
-        string currentTime = String.Format("{1:0}:{0:00}", seconds, minutes);
-        timeText.text = currentTime.ToString();
+        timeText.text = String.Format("{1:0}:{0:00}", seconds, minutes);
 
     }
 
