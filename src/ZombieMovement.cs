@@ -18,7 +18,6 @@ public class ZombieMovement : MonoBehaviour {
 
 		index = 0;
 		zombied.SetActive (false);
-		AudioSource audio = this.GetComponent<AudioSource>();
 	}
 
 	// Update is called once per frame
@@ -40,24 +39,24 @@ public class ZombieMovement : MonoBehaviour {
 		// A Player hit adds 100 to cash and bonous. The character hides after 0.1 s, and zombied
 		// shows for 1 s.
 		if (col.collider.tag == "Player") {
-			Invoke ("destroy", 0.1f);
+			Invoke ("die", 0.1f);
 			CompleteScript.cash += 100;
 			CompleteScript.bonous += 100;
 			bonous.SetActive (true);
-			Invoke ("bon", 0.5f);
+			Invoke ("hideBonus", 0.5f);
 		}
 	}
-	void bon()
+	void hideBonus()
 	{
 		bonous.SetActive (false);
 	}
-	void destroy()
+	void die()
 	{
 		character.SetActive (false);
 		zombied.SetActive (true);
-		Invoke ("zombdied",1f);
+		Invoke ("hideDeadZombie",1f);
 	}
-	void zombdied()
+	void hideDeadZombie()
 	{
 		zombied.SetActive (false);
 	}
