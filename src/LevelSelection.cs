@@ -150,10 +150,10 @@ public class LevelSelection : MonoBehaviour {
     }
 
 
-    IEnumerator Load(string nam) {
+    IEnumerator Load(string sceneName) {
         // Gives the loading ads five seconds on screen. Scaled time, so it needs timeScale 1,
         // which Start sets.
-        yield return new WaitForSeconds(05f);
+        yield return new WaitForSeconds(5f);
        admob.Admob.Instance().removeNativeBanner("lvlselect1");
        admob.Admob.Instance().removeBanner("load1");
      
@@ -162,7 +162,7 @@ public class LevelSelection : MonoBehaviour {
       
 
 
-      Application.LoadLevel(nam);
+      Application.LoadLevel(sceneName);
       yield return null; 
     }
 
