@@ -33,8 +33,8 @@ public class Mainmenu : MonoBehaviour
 	private float timer;
 
 	private bool adBool;
-	private bool once;
-	private bool once1;
+	private bool showLoadingAds;
+	private bool showMenuAds;
 	private bool isProcessing;
 	/// <summary>
 	/// These are fractions of the screen, multiplied straight by Screen.width and Screen.height.
@@ -66,8 +66,8 @@ public class Mainmenu : MonoBehaviour
 		// timeScale persists across scene loads, so it is set back to 1 here.
 		Time.timeScale = 1f;
 		adBool = true;
-		once = true;
-		once1 = true;
+		showLoadingAds = true;
+		showMenuAds = true;
 		// Disables the button that matches the current state, so only the opposite choice can be
 		// pressed.
 		if (AudioListener.pause) {
@@ -90,14 +90,14 @@ public class Mainmenu : MonoBehaviour
 		// ads show.
 		timer -= Time.deltaTime;
 		if(timer > 0){
-			// once limits these placements to a single call. Their keys are the ones later removed
+			// showLoadingAds limits these placements to a single call. Their keys are the ones later removed
 			// by name.
-			if(once){
+			if(showLoadingAds){
 				Admob.Instance().removeNativeBanner("main1");
 				Admob.Instance().showNativeBannerRelative(new AdSize(300,280),AdPosition.TOP_RIGHT,0,"YOUR_NATIVE_AD_UNIT_ID","main3");
 				Admob.Instance().showNativeBannerRelative(new AdSize(300,280),AdPosition.TOP_LEFT,0,"YOUR_NATIVE_AD_UNIT_ID","main4");
 				Admob.Instance().showBannerRelative(AdSize.Banner,AdPosition.BOTTOM_RIGHT,0,"load1");
-				once = false;
+				showLoadingAds = false;
 			}
 			// The interstitial shows only inside the window and only once ready. Clearing the flag
 			// stops it showing again.
@@ -115,10 +115,10 @@ public class Mainmenu : MonoBehaviour
 			{
 				// Menu banners go up once after the window, and "load1" is taken down at the same
 				// moment.
-				if(once1){
+				if(showMenuAds){
 					Admob.Instance().showBannerRelative(AdSize.Banner,AdPosition.TOP_LEFT,0,"main1");
 					Admob.Instance().showNativeBannerRelative(new AdSize(300,300),AdPosition.TOP_RIGHT,0,"YOUR_NATIVE_AD_UNIT_ID","main2");
-					once1 = false;
+					showMenuAds = false;
 					Admob.Instance().removeBanner("load1");
 				}
 
