@@ -90,8 +90,8 @@ public class Mainmenu : MonoBehaviour
 		// ads show.
 		timer -= Time.deltaTime;
 		if(timer > 0){
-			// showLoadingAds limits these placements to a single call. Their keys are the ones later removed
-			// by name.
+			// showLoadingAds limits these placements to a single call. Their keys are the ones later
+			// removed by name.
 			if(showLoadingAds){
 				Admob.Instance().removeNativeBanner("main1");
 				Admob.Instance().showNativeBannerRelative(new AdSize(300,280),AdPosition.TOP_RIGHT,0,"YOUR_NATIVE_AD_UNIT_ID","main3");
